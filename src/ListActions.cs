@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Globalization;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace TextInformation.BL
+{
+    public static class ListActions
+    {
+        private static readonly string _filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+        public static void Exit()
+        {
+            Application.Exit();
+        }
+        public static void Print()
+        {
+            var printDialog = new PrintDialog();
+            printDialog.ShowDialog();
+        }
+        public static void Save(TabControl viewInfo)
+        {
+            var saveFileDialog1 = new SaveFileDialog
+            {
+                FilterIndex = 1,
+                Filter = _filter,
+                RestoreDirectory = true
+            };
+            saveFileDialog1.ShowDialog();
+        }
+        public static void Open(RichTextBox viewText, TabControl viewInfo)
+        {
+            var openDialog = new OpenFileDialog
+            {
+                FilterIndex = 1,
+                Filter = _filter,
+                RestoreDirectory = true,
+                InitialDirectory = @"c:\"
+            };
+
+            if (openDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            try
+            {
+                var s = openDialog.OpenFile();
+                using (s)
+                {
+                    viewText.LoadFile(s, RichTextBoxStreamType.PlainText);
+                    // IsValidFile rewinds the stream to 0 before returning, so ParseFile can read
+                    // it again after LoadFile and the validation pass.
+                    if (Utils.Analyze.IsValidFile(s))
+                    {
+                        ViewInfo(Utils.Analyze.ParseFile(s), viewInfo);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError("Could not read file. Error: " + ex.Message);
+            }
+        }
+        private static void ShowMessageError(string msg)
+        {
+            MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+        }
+
+        /// <summary>
+        /// Expects tab 0 to hold the chart, tab 1 the result labels and tab 2 the grid; a missing
+        /// control makes First throw.
+        /// </summary>
+        private static void ViewInfo(IEnumerable<CharInfo> chars, TabControl viewInfo)
+        {
+            var tableReults = viewInfo.TabPages[2].Controls.OfType<DataGridView>().First();
+            var view = viewInfo.TabPages[0].Controls.OfType<Chart>().First();
+            int i = 0;
+            int sum = 0;
+            foreach (var ch in chars)
+            {
+                // The row index i follows the rows added here, so rows already in the grid would
+                // be overwritten.
+                tableReults.Rows.Add();
+                tableReults.Rows[i].Cells[0].Value = ch.Str.ToUpper();
+                tableReults.Rows[i].Cells[1].Value = ch.Count.ToString();
+                i++;
+                sum += ch.Count;
+                view.Series["Letters"].Points.AddXY(ch.Str, ch.Count);
+            }
+            // Max and Min go through CharInfo.CompareTo, so they compare by Count.
+            var max = chars.Max();
+            var min = chars.Min();
+            // Integer division: a sum of 10 over 3 letters gives 3. With no letters found, this
+            // divides by zero and Open reports the error.
+            var mx = sum / chars.Count();
+            // For mx = 3 this gives 9 - 3 = 6, so gx = sqrt(6).
+            var dx = mx * mx - mx;
+            var gx = Math.Sqrt(dx);
+            foreach (var ctrl in viewInfo.TabPages[1].Controls.OfType<Label>())
+            {
+                if (ctrl.Name == "lbMax")
+                    ctrl.Text = $"letter ( {max.Str.ToUpper()}  -  {max.Count} )";
+                if (ctrl.Name == "lbMin")
+                    ctrl.Text = $"letter ( {min.Str.ToUpper()}  -  {min.Count} )";
+                if (ctrl.Name == "lbCount")
+                    ctrl.Text = $"letter ( {sum} )";
+                if (ctrl.Name == "lbMx")
+                    ctrl.Text = $"{mx}";
+                if (ctrl.Name == "lbDx")
+                    ctrl.Text = $"{dx}";
+                if (ctrl.Name == "lbGx")
+                    ctrl.Text = $"{gx.ToString(CultureInfo.InvariantCulture)}";
+            }
+        }
+    }
+}
