@@ -74,12 +74,12 @@ namespace TextInformation.BL
         {
             var tableReults = viewInfo.TabPages[2].Controls.OfType<DataGridView>().First();
             var view = viewInfo.TabPages[0].Controls.OfType<Chart>().First();
+            tableReults.Rows.Clear();
+            view.Series["Letters"].Points.Clear();
             int i = 0;
             int sum = 0;
             foreach (var ch in chars)
             {
-                // The row index i follows the rows added here, so rows already in the grid would
-                // be overwritten.
                 tableReults.Rows.Add();
                 tableReults.Rows[i].Cells[0].Value = ch.Str.ToUpper();
                 tableReults.Rows[i].Cells[1].Value = ch.Count.ToString();

@@ -82,5 +82,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             base.InsertItem(index, item);
             Chart?.Invalidate();
         }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            Chart?.Invalidate();
+        }
     }
 }

@@ -48,6 +48,17 @@ namespace TextInformation.Tests
         }
 
         [Fact]
+        public void SecondTextReplacesFirstTextsRowsAndPoints()
+        {
+            var form = new MainForm();
+            Analyse(form, "abc");
+            var viewInfo = Analyse(form, "bb");
+
+            Assert.Equal(new[] { "B 2" }, Rows(viewInfo));
+            Assert.Equal(new[] { "b 2" }, Points(viewInfo));
+        }
+
+        [Fact]
         public void TextWithCyrillicIsNotValid()
         {
             Assert.False(Analyze.IsValidFile(Text("text\nтекст")));
