@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -14,10 +18,22 @@ namespace TextInformation.BL
         {
             Application.Exit();
         }
-        public static void Print()
+        public static void Print(TabControl viewInfo)
         {
-            var printDialog = new PrintDialog();
-            printDialog.ShowDialog();
+            var document = new PrintDocument();
+            document.PrintPage += (s, e) => e.Graphics.DrawString(Results(viewInfo), viewInfo.Font, Brushes.Black, e.MarginBounds);
+            var printDialog = new PrintDialog { Document = document };
+            if (printDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            try
+            {
+                document.Print();
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError("Could not print. Error: " + ex.Message);
+            }
         }
         public static void Save(TabControl viewInfo)
         {
@@ -27,7 +43,17 @@ namespace TextInformation.BL
                 Filter = _filter,
                 RestoreDirectory = true
             };
-            saveFileDialog1.ShowDialog();
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+
+            try
+            {
+                File.WriteAllText(saveFileDialog1.FileName, Results(viewInfo));
+            }
+            catch (Exception ex)
+            {
+                ShowMessageError("Could not save file. Error: " + ex.Message);
+            }
         }
         public static void Open(RichTextBox viewText, TabControl viewInfo)
         {
@@ -60,6 +86,19 @@ namespace TextInformation.BL
             {
                 ShowMessageError("Could not read file. Error: " + ex.Message);
             }
+        }
+        /// <summary>
+        /// The grid's rows, then each label of tab 1 after the caption that stands before it.
+        /// </summary>
+        private static string Results(TabControl viewInfo)
+        {
+            var text = new StringBuilder();
+            foreach (DataGridViewRow row in viewInfo.TabPages[2].Controls.OfType<DataGridView>().First().Rows)
+                text.AppendLine($"{row.Cells[0].Value} {row.Cells[1].Value}");
+            var labels = viewInfo.TabPages[1].Controls.OfType<Label>().ToList();
+            for (int i = 0; i < labels.Count; i += 2)
+                text.AppendLine($"{labels[i].Text} {labels[i + 1].Text}");
+            return text.ToString();
         }
         private static void ShowMessageError(string msg)
         {

@@ -40,7 +40,7 @@ namespace TextInformation
                     new ToolStripMenuItem("File", null,
                         new ToolStripMenuItem("Open", null, (s, e) => ListActions.Open(viewText, viewInfo)),
                         new ToolStripMenuItem("Save", null, (s, e) => ListActions.Save(viewInfo)),
-                        new ToolStripMenuItem("Print", null, (s, e) => ListActions.Print()),
+                        new ToolStripMenuItem("Print", null, (s, e) => ListActions.Print(viewInfo)),
                         new ToolStripMenuItem("Exit", null, (s, e) => ListActions.Exit()))
                 }
             });
