@@ -129,11 +129,9 @@ namespace TextInformation.BL
             // Max and Min go through CharInfo.CompareTo, so they compare by Count.
             var max = chars.Max();
             var min = chars.Min();
-            // Integer division: a sum of 10 over 3 letters gives 3. With no letters found, this
-            // divides by zero and Open reports the error.
-            var mx = sum / chars.Count();
-            // For mx = 3 this gives 9 - 3 = 6, so gx = sqrt(6).
-            var dx = mx * mx - mx;
+            // With no letters found, Average throws and Open reports the error.
+            var mx = (double)sum / chars.Count();
+            var dx = chars.Average(ch => (ch.Count - mx) * (ch.Count - mx));
             var gx = Math.Sqrt(dx);
             foreach (var ctrl in viewInfo.TabPages[1].Controls.OfType<Label>())
             {
@@ -144,9 +142,9 @@ namespace TextInformation.BL
                 if (ctrl.Name == "lbCount")
                     ctrl.Text = $"letter ( {sum} )";
                 if (ctrl.Name == "lbMx")
-                    ctrl.Text = $"{mx}";
+                    ctrl.Text = $"{mx.ToString(CultureInfo.InvariantCulture)}";
                 if (ctrl.Name == "lbDx")
-                    ctrl.Text = $"{dx}";
+                    ctrl.Text = $"{dx.ToString(CultureInfo.InvariantCulture)}";
                 if (ctrl.Name == "lbGx")
                     ctrl.Text = $"{gx.ToString(CultureInfo.InvariantCulture)}";
             }

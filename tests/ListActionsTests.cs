@@ -42,9 +42,9 @@ namespace TextInformation.Tests
             Assert.Equal("letter ( B  -  4 )", results["lbMax"].Text);
             Assert.Equal("letter ( C  -  1 )", results["lbMin"].Text);
             Assert.Equal("letter ( 7 )", results["lbCount"].Text);
-            Assert.Equal("2", results["lbMx"].Text);
-            Assert.Equal("2", results["lbDx"].Text);
-            Assert.Equal("1.4142135623731", results["lbGx"].Text);
+            Assert.Equal("2.33333333333333", results["lbMx"].Text);
+            Assert.Equal("1.55555555555556", results["lbDx"].Text);
+            Assert.Equal("1.24721912892465", results["lbGx"].Text);
         }
 
         [Fact]
