@@ -111,17 +111,17 @@ namespace TextInformation.BL
         /// </summary>
         private static void ViewInfo(IEnumerable<CharInfo> chars, TabControl viewInfo)
         {
-            var tableReults = viewInfo.TabPages[2].Controls.OfType<DataGridView>().First();
+            var tableResults = viewInfo.TabPages[2].Controls.OfType<DataGridView>().First();
             var view = viewInfo.TabPages[0].Controls.OfType<Chart>().First();
-            tableReults.Rows.Clear();
+            tableResults.Rows.Clear();
             view.Series["Letters"].Points.Clear();
             int i = 0;
             int sum = 0;
             foreach (var ch in chars)
             {
-                tableReults.Rows.Add();
-                tableReults.Rows[i].Cells[0].Value = ch.Str.ToUpper();
-                tableReults.Rows[i].Cells[1].Value = ch.Count.ToString();
+                tableResults.Rows.Add();
+                tableResults.Rows[i].Cells[0].Value = ch.Str.ToUpper();
+                tableResults.Rows[i].Cells[1].Value = ch.Count.ToString();
                 i++;
                 sum += ch.Count;
                 view.Series["Letters"].Points.AddXY(ch.Str, ch.Count);
